@@ -59,7 +59,7 @@ namespace Eddie
 			this.tocCtrl1 = new Eddie.TocCtrl();
 			this.pEdit = new System.Windows.Forms.Panel();
 			this.formatPreview1 = new Eddie.FormatPreview();
-			this.htmlEditor1 = new Eddie.HtmlEditor1();
+			this.htmlEditor1 = new Eddie.HtmlEditor();
 			this.myTabCtrlHeader1 = new Eddie.MyTabCtrlHeader();
 			this.pPreview = new System.Windows.Forms.Panel();
 			this.webBrowserPreview = new System.Windows.Forms.WebBrowser();
@@ -494,7 +494,7 @@ namespace Eddie
 
 		private System.Windows.Forms.StatusBar statusBarMain;
 		private Eddie.TocCtrl tocCtrl1;
-		private HtmlEditor1 htmlEditor1;
+		private HtmlEditor htmlEditor1;
 		private FormatPreview formatPreview1;
 		private MyTabCtrlHeader myTabCtrlHeader1;
 		private System.Windows.Forms.Panel pPreview;

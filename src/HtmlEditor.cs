@@ -523,6 +523,16 @@ namespace Eddie
 
 		#region properties
 		/// <summary>
+		/// Eigenschaftsfenster, das dem Cursorelement folgt
+		/// </summary>
+		public FormatPreview FormatPreview
+		{
+			get { return this.formatPreview; }
+			set { this.formatPreview = value; }
+		}
+		FormatPreview formatPreview;
+
+		/// <summary>
 		/// HtmlInfoEditor erlaubt Zugriff auf den bzw Konfigurierung des
 		/// Editors.
 		/// </summary>
