@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using mshtml;
 
 namespace Eddie
 {
+    /// <summary>
+    /// Assigns the PED ids of the editor's HTML elements and maps them to their cache lines.
+    /// </summary>
     public class Cache
     {
         public delegate void XmlChangedEventHandler(Object sender, XmlChangedEventArgs e);
@@ -15,11 +19,70 @@ namespace Eddie
         public event EventHandler Refresh;
         public HtmlEditor Editor;
         public IHtmlEditorInfoSource InfoSrc;
-        public CacheLine this[string id] { get { throw new NotImplementedException(); } }
-        public void Add(CacheLine cl) { throw new NotImplementedException(); }
-        public void FindDeleted() { throw new NotImplementedException(); }
-        public string getNewId(string prefix) { throw new NotImplementedException(); }
-        public static int ParseId(string id) { throw new NotImplementedException(); }
+
+        Dictionary<string, CacheLine> lines = new Dictionary<string, CacheLine>();
+        int lastId;
+
+        public CacheLine this[string id]
+        {
+            get
+            {
+                CacheLine cl = null;
+                // mshtml hands an empty id over as null.
+                if (id != null)
+                    lines.TryGetValue(id, out cl);
+                return cl;
+            }
+        }
+
+        public void Add(CacheLine cl)
+        {
+            cl.cache = this;
+            lines[cl.html.id] = cl;
+        }
+
+        /// <summary>
+        /// Drops the lines whose HTML element is no longer part of the document.
+        /// </summary>
+        public void FindDeleted()
+        {
+            foreach (string id in new List<string>(lines.Keys))
+            {
+                IHTMLElement e = lines[id].html;
+                while (e.parentElement != null)
+                    e = e.parentElement;
+                if (e.tagName != "HTML")
+                    lines.Remove(id);
+            }
+        }
+
+        public string getNewId(string prefix)
+        {
+            return prefix + "_" + (++lastId);
+        }
+
+        public static int ParseId(string id)
+        {
+            int n;
+            if (id != null && id.StartsWith("PED_") && int.TryParse(id.Substring(4), out n))
+                return n;
+            return 0;
+        }
+
+        public void OnXmlChanged(CacheLine cl)
+        {
+            if (XmlChanged != null)
+                XmlChanged(this, new XmlChangedEventArgs { cl = cl });
+        }
+
+        /// <summary>
+        /// Lets the editor read the document again after a panel has changed it.
+        /// </summary>
+        public void OnRefresh()
+        {
+            if (Refresh != null)
+                Refresh(this, EventArgs.Empty);
+        }
     }
 
     public class CacheLine
@@ -29,15 +92,51 @@ namespace Eddie
         public IHTMLElement html;
         public string htmltext;
         public XmlNodeHandlerBase Handler;
-        public CacheLine(XmlElement xml, XmlElement schema, IHTMLElement html) { throw new NotImplementedException(); }
-        public void XmlChanged() { throw new NotImplementedException(); }
+        public Cache cache;
+
+        public CacheLine(XmlElement xml, XmlElement schema, IHTMLElement html)
+        {
+            this.xml = xml;
+            this.schema = schema;
+            this.html = html;
+        }
+
+        public void XmlChanged()
+        {
+            cache.OnXmlChanged(this);
+        }
     }
 
+    /// <summary>
+    /// Handler named by a schema element's "handler" attribute.
+    /// </summary>
     public class XmlNodeHandlerBase
     {
         public IHtmlEditorInfoSource Info;
         public CacheLine CacheLine;
-        public virtual void Create(XmlElement xml, IHTMLElement html, XmlElement schema) { throw new NotImplementedException(); }
-        public virtual IHTMLElement Extern(XmlElement xml, IHTMLElement html, XmlElement schema) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// Writes the attributes that have an "htmlattrib" to the new element under that name.
+        /// </summary>
+        public virtual void Create(XmlElement xml, IHTMLElement html, XmlElement schema)
+        {
+            foreach (XmlElement a in schema.SelectNodes("attrib[@htmlattrib]"))
+                html.setAttribute(a.GetAttribute("htmlattrib"), xml.GetAttribute(a.GetAttribute("name")), 0);
+        }
+
+        /// <summary>
+        /// Builds the element named by the extern entry's "tag"; every other attribute of the entry
+        /// names the XML attribute whose value the HTML attribute gets, e.g. extern tag="IMG" src="url".
+        /// </summary>
+        public virtual IHTMLElement Extern(XmlElement xml, IHTMLElement html, XmlElement schema)
+        {
+            IHTMLElement el = ((IHTMLDocument2)html.document).createElement(schema.GetAttribute("tag"));
+            foreach (XmlAttribute a in schema.Attributes)
+            {
+                if (a.Name != "tag")
+                    el.setAttribute(a.Name, xml.GetAttribute(a.Value), 0);
+            }
+            return el;
+        }
     }
 }

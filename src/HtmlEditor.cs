@@ -528,7 +528,11 @@ namespace Eddie
 		public FormatPreview FormatPreview
 		{
 			get { return this.formatPreview; }
-			set { this.formatPreview = value; }
+			set
+			{
+				this.formatPreview = value;
+				this.CursorElementChanged += value.CursorElementChanged;
+			}
 		}
 		FormatPreview formatPreview;
 

@@ -63,6 +63,7 @@ namespace mshtml
         object width { get; set; }
         string overflow { get; set; }
         object backgroundColor { get; set; }
+        string cursor { get; set; }
     }
 
     public interface IHTMLImgElement
