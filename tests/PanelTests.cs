@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using System.Xml;
+using Xunit;
+
+namespace Eddie.Tests
+{
+    public class PanelTests
+    {
+        FakeDoc doc = new FakeDoc();
+        FakeInfo info = new FakeInfo();
+        Cache cache = new Cache();
+        List<CacheLine> changed = new List<CacheLine>();
+
+        const string Toc = "<toc><tocp id='p1'><link>Start</link><tocp id='p2'><link>Preise</link></tocp></tocp></toc>";
+        const string ImageSchema = "<element name='image' fname='FP_Image'><hoptions small='klein' large='gross'/></element>";
+
+        CacheLine Show(string schema, string xml)
+        {
+            CacheLine cl = new CacheLine(FakeInfo.Xml(xml), FakeInfo.Xml(schema), new FakeEl(doc, "DIV") { id = cache.getNewId("PED") });
+            cache.Add(cl);
+            cache.XmlChanged += (sender, e) => changed.Add(e.cl);
+            using (FormatPreview fp = new FormatPreview { Infosrc = info })
+            {
+                fp.ShowPanel(cl, doc);
+            }
+            return cl;
+        }
+
+        [Fact]
+        public void TipNoneRemovesIlink()
+        {
+            info.Answers["TOC"] = FakeInfo.Xml(Toc);
+            CacheLine cl = Show("<element name='tip' fname='FP_Tip'/>", "<tip ilink='p2'/>");
+            FakeEl select = doc.Find("SELECT");
+            Assert.Equal("p2", select.value);
+            select.value = "_none_";
+            doc.Fire(select.onchange, "change");
+            Assert.False(cl.xml.HasAttribute("ilink"));
+        }
+
+        [Fact]
+        public void TipPageIdSetsIlink()
+        {
+            info.Answers["TOC"] = FakeInfo.Xml(Toc);
+            CacheLine cl = Show("<element name='tip' fname='FP_Tip'/>", "<tip/>");
+            FakeEl select = doc.Find("SELECT");
+            select.value = "p2";
+            doc.Fire(select.onchange, "change");
+            Assert.Equal("p2", cl.xml.GetAttribute("ilink"));
+        }
+
+        [Fact]
+        public void DownloadUrlIsCutAt20Characters()
+        {
+            string url = "Download/preisliste-2026.pdf";
+            Show("<element name='download' fname='FP_Download' icon='download'/>", "<download url='" + url + "'/>");
+            FakeEl line = doc.Line("Download/preisliste-...");
+            Assert.Equal(url, line.title);
+            Assert.DoesNotContain("AskForFiles", info.Requests);
+        }
+
+        [Fact]
+        public void DownloadWithoutUrlAsksForFiles()
+        {
+            info.Answers["AskForFiles"] = "Download/neu.pdf";
+            CacheLine cl = Show("<element name='download' fname='FP_Download' icon='download'/>", "<download/>");
+            Assert.Contains("AskForFiles", info.Requests);
+            Assert.Equal("Download/neu.pdf", cl.xml.GetAttribute("url"));
+        }
+
+        [Fact]
+        public void ImageSizeToggleChangesXml()
+        {
+            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url='a.jpg'><size id='gross'/></image></images>");
+            CacheLine cl = Show(ImageSchema, "<image url='a.jpg' size='small'/>");
+            FakeEl line = doc.Line("Großes Bild");
+            doc.Fire(line.onclick, "click");
+            Assert.Equal("large", cl.xml.GetAttribute("size"));
+            Assert.Equal(new[] { cl }, changed);
+        }
+
+        [Fact]
+        public void ImageEnlargeDisabledWithoutLargeSize()
+        {
+            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url='a.jpg'><size id='klein'/></image></images>");
+            CacheLine cl = Show(ImageSchema, "<image url='a.jpg' size='small'/>");
+            FakeEl line = doc.Line("Großes Bild");
+            Assert.Equal(true, line.getAttribute("disabled", 0));
+            doc.Fire(line.onclick, "click");
+            Assert.Equal("small", cl.xml.GetAttribute("size"));
+            Assert.Empty(changed);
+        }
+
+        [Fact]
+        public void TextLineWritesItsAttribute()
+        {
+            CacheLine cl = Show("<element name='link' fname='FP_Link'/>", "<link href='alt.htm'/>");
+            FakeEl area = doc.Find("TEXTAREA");
+            Assert.Equal("alt.htm", area.value);
+            area.value = "neu.htm";
+            doc.Fire(area.onchange, "change");
+            Assert.Equal("neu.htm", cl.xml.GetAttribute("href"));
+        }
+    }
+
+    public class CacheTests
+    {
+        [Fact]
+        public void NewIdsCount()
+        {
+            Cache cache = new Cache();
+            Assert.Equal("PED_1", cache.getNewId("PED"));
+            Assert.Equal("PED_2", cache.getNewId("PED"));
+        }
+
+        [Fact]
+        public void ParseIdReadsPedNumbersOnly()
+        {
+            Assert.Equal(12, Cache.ParseId("PED_12"));
+            Assert.Equal(0, Cache.ParseId(null));
+            Assert.Equal(0, Cache.ParseId("none"));
+            Assert.Equal(0, Cache.ParseId("ABC_3"));
+        }
+
+        [Fact]
+        public void LookupFindsAddedLinesOnly()
+        {
+            Cache cache = new Cache();
+            CacheLine cl = new CacheLine(FakeInfo.Xml("<text/>"), null, new FakeEl(new FakeDoc(), "P") { id = cache.getNewId("PED") });
+            cache.Add(cl);
+            Assert.Same(cl, cache["PED_1"]);
+            Assert.Null(cache["PED_99"]);
+            Assert.Null(cache[null]);
+        }
+    }
+}
