@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Eddie.Tests
+{
+    /// <summary>
+    /// The stand-in server on 127.0.0.1:5080, where the program's setting points, with a fresh
+    /// copy of its sample data.
+    /// </summary>
+    public sealed class TestServer : IDisposable
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        public readonly string Data = Path.Combine(Path.GetTempPath(), "eddie-test-" + Guid.NewGuid().ToString("N"));
+        readonly Process process;
+
+        public TestServer()
+        {
+            process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Root + "/stubs/server/bin/Debug/net10.0/server.dll\" --urls http://127.0.0.1:5080 --data " + Data) { UseShellExecute = false, RedirectStandardOutput = true });
+            for (int i = 0; ; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", 5080)) return; }
+                catch (SocketException) { if (i > 150) throw; Thread.Sleep(200); }
+            }
+        }
+
+        public string Site(string web, string path)
+        {
+            return Path.Combine(Data, "webs", web, path);
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Drives the program's windows the way a user does: answers dialogs from a timer of the
+    /// test's thread while their modal loops run.
+    /// </summary>
+    public static class Ui
+    {
+        public static void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Visible && match(f))
+                    {
+                        timer.Dispose();
+                        act(f);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            Answer(f => f is T, f => act((T)f));
+        }
+
+        public static void SignIn(string user, string pwd, bool remember = false)
+        {
+            Answer<Login>(l => { l.UserName = user; l.Password = pwd; l.Remenber = remember; l.AcceptButton.PerformClick(); });
+        }
+
+        public static void Pump(Func<bool> done)
+        {
+            for (var sw = Stopwatch.StartNew(); !done(); Thread.Sleep(10))
+            {
+                if (sw.Elapsed.TotalSeconds > 60)
+                    throw new TimeoutException();
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Opens the main window as Main does, after the dialogs queued with Answer, and waits until
+        /// the editor has loaded.
+        /// </summary>
+        public static HpEditForm Start()
+        {
+            var form = new HpEditForm();
+            form.Show();
+            Pump(() => form.Opacity == 1);
+            return form;
+        }
+
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// "mono Eddie.Tests.exe": runs the program's Main and cancels its login dialog.
+        /// </summary>
+        static void Main()
+        {
+            Answer<Login>(l => l.CancelButton.PerformClick());
+            typeof(HpEditForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+    }
+}
