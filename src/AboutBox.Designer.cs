@@ -34,11 +34,11 @@ namespace Eddie
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btn_ok;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ClientSize = new System.Drawing.Size(260, 105);
 			this.Controls.Add(this.lblProduct);
 			this.Controls.Add(this.lblVersion);
 			this.Controls.Add(this.btn_ok);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.ResumeLayout(false);

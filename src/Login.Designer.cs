@@ -66,6 +66,7 @@ namespace Eddie
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btn_cancel;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ClientSize = new System.Drawing.Size(314, 125);
 			this.ControlBox = false;
 			this.Controls.Add(this.label1);
@@ -75,7 +76,6 @@ namespace Eddie
 			this.Controls.Add(this.chkRemember);
 			this.Controls.Add(this.btn_ok);
 			this.Controls.Add(this.btn_cancel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Anmelden";
 			this.ResumeLayout(false);

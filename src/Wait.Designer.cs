@@ -23,12 +23,12 @@ namespace Eddie
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ClientSize = new System.Drawing.Size(300, 58);
 			this.ControlBox = false;
 			this.Controls.Add(this.lblText);
 			this.Controls.Add(this.progressBar1);
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.TopMost = true;

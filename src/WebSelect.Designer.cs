@@ -31,11 +31,11 @@ namespace Eddie
 			this.AcceptButton = this.btn_ok;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 			this.ClientSize = new System.Drawing.Size(264, 186);
 			this.ControlBox = false;
 			this.Controls.Add(this.lbWebs);
 			this.Controls.Add(this.btn_ok);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Website auswählen";
 			this.ResumeLayout(false);
