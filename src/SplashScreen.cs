@@ -21,6 +21,16 @@ namespace Eddie
 		{
 			progress = "";
 			closing = false;
+			// Mono's X11 driver shares one caret between threads and crashed here (SIGSEGV in
+			// ShowCaret) when the splash painted while the login dialog had a caret. There the
+			// splash stays on the UI thread; its text then changes whenever that thread runs.
+			if(Type.GetType("Mono.Runtime") != null)
+			{
+				SplashScreen s = new SplashScreen();
+				s.Show();
+				s.Refresh();
+				return;
+			}
 			Thread t = new Thread(delegate() { Application.Run(new SplashScreen()); });
 			t.IsBackground = true;
 			t.SetApartmentState(ApartmentState.STA);
@@ -41,7 +51,7 @@ namespace Eddie
 		{
 			if(closing)
 				Close();
-			else
+			else if(lblProgress.Text != progress)
 				lblProgress.Text = progress;
 		}
 	}
