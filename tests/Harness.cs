@@ -9,21 +9,23 @@ using System.Windows.Forms;
 namespace Eddie.Tests
 {
     /// <summary>
-    /// The stand-in server on 127.0.0.1:5080, where the program's setting points, with a fresh
+    /// The stand-in server on 127.0.0.1 (port 5080 unless EDDIE_TEST_PORT says otherwise), where the program's setting is pointed, with a fresh
     /// copy of its sample data.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
+        public static readonly string Port = Environment.GetEnvironmentVariable("EDDIE_TEST_PORT") ?? "5080";
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         public readonly string Data = Path.Combine(Path.GetTempPath(), "eddie-test-" + Guid.NewGuid().ToString("N"));
         readonly Process process;
 
         public TestServer()
         {
-            process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Root + "/stubs/server/bin/Debug/net10.0/server.dll\" --urls http://127.0.0.1:5080 --data " + Data) { UseShellExecute = false, RedirectStandardOutput = true });
+            Properties.Settings.Default["Eddie_WebService_Service"] = "http://127.0.0.1:" + Port + "/";
+            process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Root + "/stubs/server/bin/Debug/net10.0/server.dll\" --urls http://127.0.0.1:" + Port + " --data " + Data) { UseShellExecute = false, RedirectStandardOutput = true });
             for (int i = 0; ; i++)
             {
-                try { using (new TcpClient("127.0.0.1", 5080)) return; }
+                try { using (new TcpClient("127.0.0.1", int.Parse(Port))) return; }
                 catch (SocketException) { if (i > 150) throw; Thread.Sleep(200); }
             }
         }
