@@ -343,7 +343,7 @@ namespace Eddie
 		{
 			// A trailing separator is appended so a sibling such as "pics2" does not match the
 			// "pics" prefix.
-			string root = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+			string root = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
 			string full = System.IO.Path.GetFullPath(path);
 			return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
 		}
