@@ -105,16 +105,18 @@ namespace Eddie.Tests
         }
 
         [Fact]
-        public void EditorLoadFillsPictureCacheFileListsSchemaAndToc()
+        public void StartShowsSplashThenLoginAndEditorLoadFillsPictureCacheFileListsSchemaAndToc()
         {
             using (var server = new TestServer())
             {
                 if (Directory.Exists(Pics))
                     Directory.Delete(Pics, true);
-                Ui.SignIn("anna", "anna123");
+                bool splashAtLogin = false;
+                Ui.Answer<Login>(l => { splashAtLogin = Application.OpenForms.OfType<SplashScreen>().Any(); Ui.SignIn("anna", "anna123"); });
                 ChooseSite("verein");
                 using (var form = Ui.Start())
                 {
+                    Assert.True(splashAtLogin);
                     foreach (string size in new[] { "small", "large" })
                         foreach (string pic in new[] { "haus.png", "blume.png", "alt.png" })
                         {
