@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -94,6 +95,34 @@ namespace Eddie.Tests
             form.Show();
             Pump(() => form.Opacity == 1);
             return form;
+        }
+
+        /// <summary>Signs anna in, picks "verein" and opens the main window.</summary>
+        public static HpEditForm StartVerein()
+        {
+            SignIn("anna", "anna123");
+            Answer<WebSelect>(w => { Get<ListBox>(w, "lbWebs").SelectedItem = "verein"; w.AcceptButton.PerformClick(); });
+            return Start();
+        }
+
+        /// <summary>
+        /// Selects a TOC node. Loading the page into the editor ends in Mono's NotSupportedException
+        /// (no HtmlDocument.DomDocument) after the page id is taken.
+        /// </summary>
+        public static void Select(TreeNode node)
+        {
+            try { node.TreeView.SelectedNode = node; }
+            catch (NotSupportedException) { }
+        }
+
+        /// <summary>Answers Mono's managed open-file dialog: types the paths and presses Open.</summary>
+        public static void ChooseFiles(params string[] paths)
+        {
+            Answer(f => f.GetType().Name == "DialogForm" && f.Text == "Open", f =>
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", paths.Select(p => "\"" + p + "\""));
+                ((Button)f.AcceptButton).PerformClick();
+            });
         }
 
         public static T Get<T>(object o, string field)
