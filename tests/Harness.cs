@@ -87,22 +87,23 @@ namespace Eddie.Tests
 
         /// <summary>
         /// Opens the main window as Main does, after the dialogs queued with Answer, and waits until
-        /// the editor has loaded.
+        /// the editor has loaded; created sees the form before it is shown.
         /// </summary>
-        public static HpEditForm Start()
+        public static HpEditForm Start(Action<HpEditForm> created = null)
         {
             var form = new HpEditForm();
+            created?.Invoke(form);
             form.Show();
             Pump(() => form.Opacity == 1);
             return form;
         }
 
         /// <summary>Signs anna in, picks "verein" and opens the main window.</summary>
-        public static HpEditForm StartVerein()
+        public static HpEditForm StartVerein(Action<HpEditForm> created = null)
         {
             SignIn("anna", "anna123");
             Answer<WebSelect>(w => { Get<ListBox>(w, "lbWebs").SelectedItem = "verein"; w.AcceptButton.PerformClick(); });
-            return Start();
+            return Start(created);
         }
 
         /// <summary>
