@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -86,14 +87,43 @@ namespace Eddie.Tests
 
         /// <summary>
         /// Opens the main window as Main does, after the dialogs queued with Answer, and waits until
-        /// the editor has loaded.
+        /// the editor has loaded; created sees the form before it is shown.
         /// </summary>
-        public static HpEditForm Start()
+        public static HpEditForm Start(Action<HpEditForm> created = null)
         {
             var form = new HpEditForm();
+            created?.Invoke(form);
             form.Show();
             Pump(() => form.Opacity == 1);
             return form;
+        }
+
+        /// <summary>Signs anna in, picks "verein" and opens the main window.</summary>
+        public static HpEditForm StartVerein(Action<HpEditForm> created = null)
+        {
+            SignIn("anna", "anna123");
+            Answer<WebSelect>(w => { Get<ListBox>(w, "lbWebs").SelectedItem = "verein"; w.AcceptButton.PerformClick(); });
+            return Start(created);
+        }
+
+        /// <summary>
+        /// Selects a TOC node. Loading the page into the editor ends in Mono's NotSupportedException
+        /// (no HtmlDocument.DomDocument) after the page id is taken.
+        /// </summary>
+        public static void Select(TreeNode node)
+        {
+            try { node.TreeView.SelectedNode = node; }
+            catch (NotSupportedException) { }
+        }
+
+        /// <summary>Answers Mono's managed open-file dialog: types the paths and presses Open.</summary>
+        public static void ChooseFiles(params string[] paths)
+        {
+            Answer(f => f.GetType().Name == "DialogForm" && f.Text == "Open", f =>
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", paths.Select(p => "\"" + p + "\""));
+                ((Button)f.AcceptButton).PerformClick();
+            });
         }
 
         public static T Get<T>(object o, string field)
