@@ -246,7 +246,7 @@ namespace Eddie.Tests
             }
         }
 
-        [Fact(Skip = "Xvfb has no window manager: Mono cannot maximise a window here")]
+        [Fact(Skip = "Mono's X11 driver never reports WindowState Maximized (without a window manager, and with openbox maximising the window)")]
         public void MaximisedWindowStoresItsNormalBounds()
         {
             using (var server = new TestServer())
