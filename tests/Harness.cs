@@ -102,8 +102,13 @@ namespace Eddie.Tests
         public static HpEditForm StartVerein(Action<HpEditForm> created = null)
         {
             SignIn("anna", "anna123");
-            Answer<WebSelect>(w => { Get<ListBox>(w, "lbWebs").SelectedItem = "verein"; w.AcceptButton.PerformClick(); });
+            ChooseSite("verein");
             return Start(created);
+        }
+
+        public static void ChooseSite(string name)
+        {
+            Answer<WebSelect>(w => { Get<ListBox>(w, "lbWebs").SelectedItem = name; w.AcceptButton.PerformClick(); });
         }
 
         /// <summary>

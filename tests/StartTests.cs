@@ -13,15 +13,6 @@ namespace Eddie.Tests
     {
         static readonly string Pics = Path.Combine(Directory.GetParent(Application.LocalUserAppDataPath).FullName, "verein", "pics");
 
-        static void ChooseSite(string name)
-        {
-            Ui.Answer<WebSelect>(w =>
-            {
-                Ui.Get<ListBox>(w, "lbWebs").SelectedItem = name;
-                w.AcceptButton.PerformClick();
-            });
-        }
-
         [Fact]
         public void CancelAtLoginEndsTheProgram()
         {
@@ -113,7 +104,7 @@ namespace Eddie.Tests
                     Directory.Delete(Pics, true);
                 bool splashAtLogin = false;
                 Ui.Answer<Login>(l => { splashAtLogin = Application.OpenForms.OfType<SplashScreen>().Any(); Ui.SignIn("anna", "anna123"); });
-                ChooseSite("verein");
+                Ui.ChooseSite("verein");
                 using (var form = Ui.Start())
                 {
                     Assert.True(splashAtLogin);
@@ -148,9 +139,7 @@ namespace Eddie.Tests
             {
                 if (Directory.Exists(Pics))
                     Directory.Delete(Pics, true);
-                Ui.SignIn("anna", "anna123");
-                ChooseSite("verein");
-                using (var form = Ui.Start())
+                using (var form = Ui.StartVerein())
                 {
                     File.AppendAllText(server.Site("verein", "large/haus.png"), "neu");
                     Ui.Get<WebService.Service>(form, "hped").UpdatePics();
@@ -164,9 +153,7 @@ namespace Eddie.Tests
                 File.AppendAllText(alt, "x");
                 File.SetLastWriteTime(altLarge, new DateTime(2000, 1, 1));
 
-                Ui.SignIn("anna", "anna123");
-                ChooseSite("verein");
-                using (var form = Ui.Start())
+                using (var form = Ui.StartVerein())
                 {
                     Assert.All(File.ReadAllBytes(blume), b => Assert.Equal(0, b));
                     foreach (string size in new[] { "small", "large" })
