@@ -10,8 +10,8 @@ using System.Windows.Forms;
 namespace Eddie.Tests
 {
     /// <summary>
-    /// The stand-in server on 127.0.0.1 (port 5080 unless EDDIE_TEST_PORT says otherwise), where the program's setting is pointed, with a fresh
-    /// copy of its sample data.
+    /// The stand-in server on 127.0.0.1 (port 5080 unless EDDIE_TEST_PORT says otherwise), where
+    /// the program's setting is pointed, with a fresh copy of its sample data.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
