@@ -21,7 +21,8 @@ namespace Eddie
         public IHtmlEditorInfoSource InfoSrc;
 
         Dictionary<string, CacheLine> lines = new Dictionary<string, CacheLine>();
-        int lastId;
+        // Counted for the whole run, so a block pasted from an earlier page names no line of this one.
+        static int lastId;
 
         public CacheLine this[string id]
         {
@@ -42,18 +43,11 @@ namespace Eddie
         }
 
         /// <summary>
-        /// Drops the lines whose HTML element is no longer part of the document.
+        /// Keeps the lines of elements that left the document: a moved, pasted or re-inserted
+        /// (undo) element finds its XML again by its PED id.
         /// </summary>
         public void FindDeleted()
         {
-            foreach (string id in new List<string>(lines.Keys))
-            {
-                IHTMLElement e = lines[id].html;
-                while (e.parentElement != null)
-                    e = e.parentElement;
-                if (e.tagName != "HTML")
-                    lines.Remove(id);
-            }
         }
 
         public string getNewId(string prefix)
@@ -115,28 +109,11 @@ namespace Eddie
         public IHtmlEditorInfoSource Info;
         public CacheLine CacheLine;
 
-        /// <summary>
-        /// Writes the attributes that have an "htmlattrib" to the new element under that name.
-        /// </summary>
-        public virtual void Create(XmlElement xml, IHTMLElement html, XmlElement schema)
-        {
-            foreach (XmlElement a in schema.SelectNodes("attrib[@htmlattrib]"))
-                html.setAttribute(a.GetAttribute("htmlattrib"), xml.GetAttribute(a.GetAttribute("name")), 0);
-        }
+        public virtual void Create(XmlElement xml, IHTMLElement html, XmlElement schema) { }
 
         /// <summary>
-        /// Builds the element named by the extern entry's "tag"; every other attribute of the entry
-        /// names the XML attribute whose value the HTML attribute gets, e.g. extern tag="IMG" src="url".
+        /// The HTML for the schema's extern entry inside the element; null adds nothing.
         /// </summary>
-        public virtual IHTMLElement Extern(XmlElement xml, IHTMLElement html, XmlElement schema)
-        {
-            IHTMLElement el = ((IHTMLDocument2)html.document).createElement(schema.GetAttribute("tag"));
-            foreach (XmlAttribute a in schema.Attributes)
-            {
-                if (a.Name != "tag")
-                    el.setAttribute(a.Name, xml.GetAttribute(a.Value), 0);
-            }
-            return el;
-        }
+        public virtual IHTMLElement Extern(XmlElement xml, IHTMLElement html, XmlElement schema) { return null; }
     }
 }

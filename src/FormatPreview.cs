@@ -23,11 +23,21 @@ namespace Eddie
         }
 
         /// <summary>
-        /// Replaces the panel in doc with the one the schema of cl names; none without "fname".
+        /// Replaces the panel in doc with the one that the schema of cl, or of the nearest
+        /// enclosing element with an "fname", names; none if there is no such element.
         /// </summary>
         public FPBase ShowPanel(CacheLine cl, IHTMLDocument2 doc)
         {
             doc.body.innerHTML = "";
+            Cache cache = cl.cache;
+            IHTMLElement e = cl.html;
+            while (cl == null || cl.schema.GetAttribute("fname") == "")
+            {
+                e = e.parentElement;
+                if (e == null)
+                    return null;
+                cl = cache[e.id];
+            }
             FPBase panel = FPBase.Create(cl.schema);
             if (panel != null)
                 panel.Show(cl, Infosrc, doc);

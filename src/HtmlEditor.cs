@@ -405,6 +405,12 @@ namespace Eddie
 						// wenn zeichenketten einfach text, letzte ebene!
 						currentHtmlElement.innerHTML = currentXml.InnerText;
 						break;
+					case "Sequence":
+						// The layout is drawn again, its extern entries by the element's handler.
+						currentHtmlElement.innerHTML = "";
+						foreach (XmlElement seqitemSchema in currentSchema.SelectNodes("*"))
+							CopyHtml(currentXml, currentHtmlElement, seqitemSchema, cl.Handler);
+						break;
                     case "Empty":
                         break;
 				}

@@ -14,16 +14,57 @@ namespace Eddie.Tests
         const string Toc = "<toc><tocp id='p1'><link>Start</link><tocp id='p2'><link>Preise</link></tocp></tocp></toc>";
         const string ImageSchema = "<element name='image' fname='FP_Image'><hoptions small='klein' large='gross'/></element>";
 
-        CacheLine Show(string schema, string xml)
+        public PanelTests()
+        {
+            cache.XmlChanged += (sender, e) => changed.Add(e.cl);
+        }
+
+        CacheLine Add(string schema, string xml, CacheLine parent = null)
         {
             CacheLine cl = new CacheLine(FakeInfo.Xml(xml), FakeInfo.Xml(schema), new FakeEl(doc, "DIV") { id = cache.getNewId("PED") });
+            ((FakeEl)parent?.html)?.insertAdjacentElement("beforeEnd", cl.html);
             cache.Add(cl);
-            cache.XmlChanged += (sender, e) => changed.Add(e.cl);
+            return cl;
+        }
+
+        FPBase Panel(CacheLine cl)
+        {
             using (FormatPreview fp = new FormatPreview { Infosrc = info })
             {
-                fp.ShowPanel(cl, doc);
+                return fp.ShowPanel(cl, doc);
             }
+        }
+
+        CacheLine Show(string schema, string xml)
+        {
+            CacheLine cl = Add(schema, xml);
+            Panel(cl);
             return cl;
+        }
+
+        [Fact]
+        public void CaretInAParagraphShowsThePagePanel()
+        {
+            CacheLine page = Add("<element name='page' fname='FP_Page'><element name='p' icon='note'/></element>", "<page/>");
+            CacheLine p = Add("<element name='p'/>", "<p/>", page);
+            FPBase panel = Panel(p);
+            Assert.IsType<FP_Page>(panel);
+            Assert.Same(page, panel.cl);
+            Assert.Equal("icons/note.png", ((FakeEl)doc.Line("p einfügen").Children[0]).src);
+        }
+
+        [Fact]
+        public void PictureIsDrawnFromTheCacheAtTheBlockSize()
+        {
+            info.Answers["ImageBasePath"] = @"C:\cache\verein\pics";
+            XmlElement schema = FakeInfo.Xml("<element name='image' handler='ImageHandler'><hoptions small='klein' large='gross'/><extern/></element>");
+            var handler = new ImageHandler { Info = info };
+            foreach (var size in new[] { "small", "large" })
+            {
+                var img = handler.Extern(FakeInfo.Xml("<image url='a.jpg' size='" + size + "'/>"), new FakeEl(doc, "DIV"), (XmlElement)schema["extern"]);
+                Assert.Equal("IMG", img.tagName);
+                Assert.Equal(size == "small" ? @"C:\cache\verein\pics\klein\a.jpg" : @"C:\cache\verein\pics\gross\a.jpg", img.getAttribute("src", 0));
+            }
         }
 
         [Fact]
@@ -52,9 +93,9 @@ namespace Eddie.Tests
         [Fact]
         public void DownloadUrlIsCutAt20Characters()
         {
-            string url = "Download/preisliste-2026.pdf";
+            string url = "preisliste-2026-sommer.pdf";
             Show("<element name='download' fname='FP_Download' icon='download'/>", "<download url='" + url + "'/>");
-            FakeEl line = doc.Line("Download/preisliste-...");
+            FakeEl line = doc.Line("preisliste-2026-somm...");
             Assert.Equal(url, line.title);
             Assert.DoesNotContain("AskForFiles", info.Requests);
         }
@@ -62,10 +103,10 @@ namespace Eddie.Tests
         [Fact]
         public void DownloadWithoutUrlAsksForFiles()
         {
-            info.Answers["AskForFiles"] = "Download/neu.pdf";
+            info.Answers["AskForFiles"] = "neu.pdf";
             CacheLine cl = Show("<element name='download' fname='FP_Download' icon='download'/>", "<download/>");
             Assert.Contains("AskForFiles", info.Requests);
-            Assert.Equal("Download/neu.pdf", cl.xml.GetAttribute("url"));
+            Assert.Equal("neu.pdf", cl.xml.GetAttribute("url"));
         }
 
         [Fact]
@@ -106,11 +147,9 @@ namespace Eddie.Tests
     public class CacheTests
     {
         [Fact]
-        public void NewIdsCount()
+        public void IdsOfTwoCachesInOneRunDiffer()
         {
-            Cache cache = new Cache();
-            Assert.Equal("PED_1", cache.getNewId("PED"));
-            Assert.Equal("PED_2", cache.getNewId("PED"));
+            Assert.NotEqual(new Cache().getNewId("PED"), new Cache().getNewId("PED"));
         }
 
         [Fact]
@@ -123,13 +162,14 @@ namespace Eddie.Tests
         }
 
         [Fact]
-        public void LookupFindsAddedLinesOnly()
+        public void LookupFindsAddedLinesOnlyAndKeepsThoseOfRemovedElements()
         {
             Cache cache = new Cache();
             CacheLine cl = new CacheLine(FakeInfo.Xml("<text/>"), null, new FakeEl(new FakeDoc(), "P") { id = cache.getNewId("PED") });
             cache.Add(cl);
-            Assert.Same(cl, cache["PED_1"]);
-            Assert.Null(cache["PED_99"]);
+            cache.FindDeleted();
+            Assert.Same(cl, cache[cl.html.id]);
+            Assert.Null(cache["PED_0"]);
             Assert.Null(cache[null]);
         }
     }
