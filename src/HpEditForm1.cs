@@ -32,6 +32,8 @@ namespace Eddie
 		static void Main()
 		{
 			Application.EnableVisualStyles();
+			// An error in an event handler is shown as a message and the program goes on.
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { MessageBox.Show(e.Exception.Message, "FEHLER"); };
 			Application.Run(new HpEditForm());
 		}
 
@@ -50,10 +52,6 @@ namespace Eddie
             {
                 return sslPolicyErrors == SslPolicyErrors.None;
             };
-
-            this.Size = Properties.Settings.Default.Size;
-            this.WindowState = Properties.Settings.Default.MainWindowState;
-            this.Location = Properties.Settings.Default.Location;
 
             SplashScreen.ShowSplash(this);
 
@@ -618,6 +616,9 @@ namespace Eddie
 
 		private void HpEditForm1_Load(object sender, EventArgs e)
 		{
+            this.Size = Properties.Settings.Default.Size;
+            this.WindowState = Properties.Settings.Default.MainWindowState;
+            this.Location = Properties.Settings.Default.Location;
 		}
 
 

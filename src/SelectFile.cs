@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Eddie
 {
 	/// <summary>
-	/// The lists hold names inside the site folder "Download"; SelectedFile is that folder plus the
-	/// name, e.g. "Download/info.pdf".
+	/// The lists hold names inside the site folder "Download"; SelectedFile is such a name, e.g.
+	/// "info.pdf", as the pages store it.
 	/// </summary>
 	public partial class SelectFile : Form
 	{
@@ -26,7 +26,6 @@ namespace Eddie
 			if(cbExt.Items.Count == 0)
 				return;
 			string name = SelectedFile ?? "";
-			name = name.Substring(name.LastIndexOf('/') + 1);
 			cbExt.SelectedIndex = Math.Max(0, cbExt.FindStringExact(Path.GetExtension(name).TrimStart('.')));
 			lbFiles.SelectedIndex = lbFiles.FindStringExact(name);
 		}
@@ -42,7 +41,7 @@ namespace Eddie
 		private void btn_ok_Click(object sender, EventArgs e)
 		{
 			if(lbFiles.SelectedItem != null)
-				SelectedFile = "Download/" + lbFiles.SelectedItem;
+				SelectedFile = (string)lbFiles.SelectedItem;
 		}
 
 		private void lbFiles_DoubleClick(object sender, EventArgs e)

@@ -9,9 +9,6 @@ namespace Eddie
 	/// </summary>
 	public partial class Wait : Form
 	{
-		private Control ownerCtl;
-		private Cursor oldCursor;
-
 		public Wait(IWin32Window owner) : this("Bitte warten...", 0, owner)
 		{
 		}
@@ -27,19 +24,8 @@ namespace Eddie
 			lblText.Text = text;
 			progressBar1.Maximum = steps;
 			progressBar1.Visible = steps > 0;
-			ownerCtl = owner as Control;
-			if(ownerCtl != null)
-			{
-				oldCursor = ownerCtl.Cursor;
-				ownerCtl.Cursor = Cursors.WaitCursor;
-			}
 			Cursor.Current = Cursors.WaitCursor;
-			Disposed += delegate
-			{
-				if(ownerCtl != null && !ownerCtl.IsDisposed)
-					ownerCtl.Cursor = oldCursor;
-				Cursor.Current = Cursors.Default;
-			};
+			Disposed += delegate { Cursor.Current = Cursors.Default; };
 			Show();
 			Refresh();
 		}

@@ -137,12 +137,32 @@ namespace Eddie.Tests
         }
 
         /// <summary>
+        /// Clicks a node with the mouse through the tree's window procedure, where an error in the
+        /// selection's handlers reaches Application.ThreadException as it does for a user.
+        /// </summary>
+        public static void ClickWithMouse(TreeNode node)
+        {
+            var asm = typeof(Control).Assembly;
+            var msg = asm.GetType("System.Windows.Forms.Msg");
+            var send = asm.GetType("System.Windows.Forms.XplatUI").GetMethod("SendMessage", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            var at = (IntPtr)(((node.Bounds.Y + 2) << 16) | (node.Bounds.X + 2));
+            send.Invoke(null, new object[] { node.TreeView.Handle, Enum.ToObject(msg, 0x201), (IntPtr)1, at });
+            send.Invoke(null, new object[] { node.TreeView.Handle, Enum.ToObject(msg, 0x202), IntPtr.Zero, at });
+        }
+
+        /// <summary>Runs the program's Main, after the dialogs queued with Answer.</summary>
+        public static void RunMain()
+        {
+            typeof(HpEditForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        /// <summary>
         /// "mono Eddie.Tests.exe": runs the program's Main and cancels its login dialog.
         /// </summary>
         static void Main()
         {
             Answer<Login>(l => l.CancelButton.PerformClick());
-            typeof(HpEditForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            RunMain();
         }
     }
 }

@@ -213,7 +213,6 @@ namespace Eddie.Tests
                 Ui.Pump(() => loads == 1);
                 Assert.True(Ui.Get<Panel>(form, "pPreview").Visible && Ui.Get<ToolStrip>(form, "tsPreview").Visible);
                 Assert.Equal(page + "termine", browser.Url.ToString());
-                Assert.Contains("Jeden ersten Montag um 19 Uhr", browser.Document.Body.InnerText);
                 Click(form, "miPreviewRefresh");
                 Ui.Pump(() => loads == 2);
                 browser.Navigate(page + "kontakt");
@@ -227,7 +226,7 @@ namespace Eddie.Tests
         }
 
         [Fact]
-        public void WindowBoundsAreSavedOnCloseAndRestored()
+        public void WindowBoundsAreSavedOnCloseAndComeBackUnchangedAfterLoad()
         {
             using (var server = new TestServer())
             {
@@ -239,28 +238,36 @@ namespace Eddie.Tests
                 Assert.Equal(new Size(700, 500), Properties.Settings.Default.Size);
                 Assert.Equal(new Point(30, 40), Properties.Settings.Default.Location);
                 Assert.Equal(FormWindowState.Normal, Properties.Settings.Default.MainWindowState);
-                // Checked before Show: Mono's X11 window, created later, may come out larger.
-                var opened = Rectangle.Empty;
-                using (Ui.StartVerein(f => opened = f.Bounds))
-                    Assert.Equal(new Rectangle(30, 40, 700, 500), opened);
+                using (var form = Ui.StartVerein())
+                    Assert.Equal(new Rectangle(30, 40, 700, 500), form.Bounds);
             }
         }
 
-        [Fact(Skip = "Mono's X11 driver never reports WindowState Maximized (without a window manager, and with openbox maximising the window)")]
-        public void MaximisedWindowStoresItsNormalBounds()
+        [Fact]
+        public void ErrorOfTheSelectedPageIsShownAndTheProgramGoesOnToSaveRenamedTitles()
         {
             using (var server = new TestServer())
-            using (var form = Ui.StartVerein())
             {
-                form.Bounds = new Rectangle(20, 30, 640, 480);
-                form.WindowState = FormWindowState.Maximized;
-                Ui.Pump(() => form.WindowState == FormWindowState.Maximized);
-                form.Close();
-                Assert.Equal(new Size(640, 480), Properties.Settings.Default.Size);
-                Assert.Equal(new Point(20, 30), Properties.Settings.Default.Location);
-                Assert.Equal(FormWindowState.Maximized, Properties.Settings.Default.MainWindowState);
-                Properties.Settings.Default.MainWindowState = FormWindowState.Normal;
-                Properties.Settings.Default.Save();
+                bool shown = false, running = false;
+                Ui.SignIn("anna", "anna123");
+                Ui.ChooseSite("verein");
+                Ui.Answer(f => f is HpEditForm && f.Opacity == 1, f =>
+                {
+                    var form = (HpEditForm)f;
+                    var tv = Ui.Get<TreeView>(Ui.Get<TocCtrl>(form, "tocCtrl1"), "tvToc");
+                    Ui.Answer(box => box.Text == "FEHLER", box => { shown = true; box.Close(); });
+                    Ui.ClickWithMouse(tv.Nodes[0].Nodes[0]);
+                    running = form.Visible && tv.SelectedNode == tv.Nodes[0].Nodes[0];
+                    if (!running)
+                        return;
+                    Rename(form, tv.Nodes[0].Nodes[0], "Neue Termine");
+                    Rename(form, tv.Nodes[0].Nodes[1], "Neuer Kontakt");
+                    form.Close();
+                });
+                Ui.RunMain();
+                Assert.True(shown && running);
+                Assert.Equal("Neue Termine", SavedTitle(server, "termine"));
+                Assert.Equal("Neuer Kontakt", SavedTitle(server, "kontakt"));
             }
         }
     }

@@ -1,7 +1,7 @@
 // Stands in for a browser engine for Mono's WebBrowser (renders nothing). Debian's Mono has none, so
 // Navigate did nothing; Mono.WebBrowser.Manager loads this assembly when MONO_BROWSER_ENGINE=webkit.
-// It fetches http/file URLs (about:blank is empty), keeps the text as a minimal document (title, body
-// text) and raises LoadStarted/LoadCommited/LoadFinished on the UI thread. Members nobody calls throw.
+// It fetches http/file URLs (about:blank is empty), keeps the text as a minimal document and raises
+// LoadStarted/LoadCommited/LoadFinished on the UI thread. Members nobody calls throw.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -139,8 +139,6 @@ namespace Mono.WebKit
             head = b.Success ? text.Substring(0, b.Index) : "";
             body.html = b.Success ? b.Value : text;
             tail = b.Success ? text.Substring(b.Index + b.Length) : "";
-            var t = Regex.Match(text, @"<title\b[^>]*>(.*?)</title", IS);
-            Title = t.Success ? WebUtility.HtmlDecode(t.Groups[1].Value).Trim() : "";
         }
         internal string Text => head + body.html + tail;
 
@@ -177,7 +175,7 @@ namespace Mono.WebKit
         public IWindow Window => throw new NSE();
     }
 
-    // The document element (OuterHTML = the whole text) or the body (InnerHTML/InnerText).
+    // The document element (OuterHTML = the whole text) or the body (InnerHTML, InnerText set).
     class Elem : Node, IElement
     {
         internal string html = "";
@@ -187,16 +185,7 @@ namespace Mono.WebKit
         public string TagName => tag;
         public string OuterHTML { get => IsRoot ? doc.Text : throw new NSE(); set { if (IsRoot) doc.Parse(value); else throw new NSE(); } }
         public string InnerHTML { get => IsRoot ? throw new NSE() : html; set => html = IsRoot ? throw new NSE() : value ?? ""; }
-        public string InnerText { get => IsRoot ? throw new NSE() : Strip(html); set => html = IsRoot ? throw new NSE() : WebUtility.HtmlEncode(value ?? ""); }
-
-        static string Strip(string h)
-        {
-            h = Regex.Replace(h, @"<(script|style)\b.*?</\1\s*>|<!--.*?-->", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            h = Regex.Replace(h, @"\s+", " ");
-            h = Regex.Replace(h, @"<br\b[^>]*>|</(p|div|li|tr|h\d)\s*>", "\n", RegexOptions.IgnoreCase);
-            h = WebUtility.HtmlDecode(Regex.Replace(h, "<[^>]*>", ""));
-            return Regex.Replace(h, @" *\n *", "\n").Trim();
-        }
+        public string InnerText { get => throw new NSE(); set => html = IsRoot ? throw new NSE() : WebUtility.HtmlEncode(value ?? ""); }
 
         public IElement AppendChild(IElement child) => throw new NSE();
         public void Blur() => throw new NSE();

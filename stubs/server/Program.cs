@@ -52,5 +52,5 @@ var types = new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvide
 app.UseStaticFiles(new StaticFileOptions { RequestPath = "/icons", FileProvider = new PhysicalFileProvider(Path.Combine(data, "icons")), ContentTypeProvider = types });
 app.UseStaticFiles(new StaticFileOptions { RequestPath = "/webs", FileProvider = new PhysicalFileProvider(Path.Combine(data, "webs")), ContentTypeProvider = types });
 app.MapGet("/webs/{web}/preview.aspx", (string web, string name, Store store) =>
-	Results.Content(store.Preview(web, name), "text/html; charset=utf-8"));
+	store.Preview(web, name) is string html ? Results.Content(html, "text/html; charset=utf-8") : Results.NotFound());
 app.Run();

@@ -1,7 +1,7 @@
 // Stand-in for the Eddie web service and web site: the files behind them. Layout of the data
-// folder: sites.xml (sites, users, passwords, rights), schema.xml (used when a site has none),
-// icons/, webs/<site>/ (served as the site's WebBase: CssFile, one folder per picture size plus
-// orig, Download/, and toc.xml, pages/<id>.xml, images.xml, published/).
+// folder: sites.xml (sites, users, passwords, rights), schema.xml, icons/, webs/<site>/ (served as
+// the site's WebBase: CssFile, one folder per picture size plus orig, Download/, and toc.xml,
+// pages/<id>.xml, images.xml, published/).
 using System.Globalization;
 using System.Net;
 using System.Text;
@@ -19,13 +19,10 @@ namespace EddieServer
 
 		public Site Site(string name) => Sites().FirstOrDefault(s => s.Name == name);
 
-		public XmlElement Schema(string siteDir)
-		{
-			string f = Path.Combine(siteDir, "schema.xml");
-			return Load(File.Exists(f) ? f : Path.Combine(root, "schema.xml"));
-		}
+		public XmlElement Schema() => Load(Path.Combine(root, "schema.xml"));
 
-		public string Preview(string web, string id) => (Site(web) ?? throw new Exception("Web unbekannt")).Preview(id);
+		// null for an unknown site or page.
+		public string Preview(string web, string id) => Site(web)?.Preview(id);
 
 		public string WebsDir => Path.Combine(root, "webs");
 
@@ -102,7 +99,7 @@ namespace EddieServer
 			PicDirs = List("picdirs").Select(d => new ConfigurationWebPicDir { dir = d }).ToArray(),
 		};
 
-		public XmlElement Schema() => store.Schema(Dir);
+		public XmlElement Schema() => store.Schema();
 
 		// A page not saved yet comes back empty.
 		public XmlElement Page(string id)
@@ -190,6 +187,7 @@ namespace EddieServer
 		// The saved page as plain HTML: tag and class from the schema, pictures, links, downloads.
 		public string Preview(string id)
 		{
+			if (string.IsNullOrEmpty(id) || id != Path.GetFileName(id) || !File.Exists(F("pages/" + id + ".xml"))) return null;
 			var sb = new StringBuilder("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(id) + "</title>");
 			sb.Append("<link rel=\"stylesheet\" href=\"" + WebUtility.HtmlEncode(x.GetAttribute("css")) + "\"></head>\n<body>");
 			Html(Page(id), Schema(), sb);
@@ -201,7 +199,7 @@ namespace EddieServer
 			if (n is XmlCharacterData && n is not XmlComment) { sb.Append(WebUtility.HtmlEncode(n.Value)); return; }
 			if (n is not XmlElement e) return;
 			var s = schema.SelectSingleNode(".//element[@name='" + e.LocalName + "']") as XmlElement;
-			string tag = s?.GetAttribute("tag") is { Length: > 0 } t ? t : "div", cls = s?.GetAttribute("class");
+			string tag = s?.GetAttribute("tag") is { Length: > 0 } t ? t.ToLowerInvariant() : "div", cls = s?.GetAttribute("class");
 			sb.Append('<').Append(tag);
 			if (!string.IsNullOrEmpty(cls) && cls != "none") sb.Append(" class=\"").Append(WebUtility.HtmlEncode(cls)).Append('"');
 			sb.Append('>');
