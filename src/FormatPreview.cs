@@ -39,8 +39,7 @@ namespace Eddie
                 cl = cache[e.id];
             }
             FPBase panel = FPBase.Create(cl.schema);
-            if (panel != null)
-                panel.Show(cl, Infosrc, doc);
+            panel.Show(cl, Infosrc, doc);
             return panel;
         }
     }
