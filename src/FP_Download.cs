@@ -20,7 +20,7 @@ namespace Eddie
             {
                 askForFiles();
             }
-            else
+            if (cl.xml.GetAttribute("url") != "")
             {
                 t = getText(true);
                 desc = getText(false);

@@ -45,7 +45,7 @@ namespace Eddie
                     resizeL = new FPBtnLine(this, "Großes Bild", "resizeup", SizeChange_Clicked);
                     // The enlarge button is disabled when the image list has no entry for this URL
                     // at the schema's large size id.
-                    if (imgs.SelectSingleNode("//image[@url='" + cl.xml.GetAttribute("url") + "']/size[@id='" + large.Value + "']") == null)
+                    if (imgs.SelectSingleNode("//image[@url=\"" + cl.xml.GetAttribute("url") + "\"]/size[@id='" + large.Value + "']") == null)
                     {
                         resizeL.Disabled = true;
                     }

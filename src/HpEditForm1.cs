@@ -124,13 +124,15 @@ namespace Eddie
 			{
 				if (login.ShowDialog(this) == DialogResult.OK)
 				{
-                    // Credentials are saved only when the box is ticked. They are written to disk
-                    // in HpEditForm1FormClosing via Settings.Save.
+                    // Credentials are saved only when the box is ticked, else the stored password is
+                    // cleared. They are written to disk in HpEditForm1FormClosing via Settings.Save.
                     if(login.Remenber)
                     {
                         Properties.Settings.Default.LastUser = login.UserName;
                         Properties.Settings.Default.LastPwd = Helper.StringTools.EncryptString(Helper.StringTools.ToSecureString(login.Password));
                     }
+                    else
+                        Properties.Settings.Default.LastPwd = "";
 
                     webs = hped.GetAllowedWebs(login.UserName, login.Password);
                     // A null or empty result covers both wrong credentials and a user with no

@@ -229,7 +229,7 @@ namespace Eddie
 			cache.InfoSrc = this.infoSource;
 
 			root = xml;
-			XmlElement currentschema = (XmlElement)schema.SelectSingleNode("/"); // wurzel
+			XmlElement currentschema = (XmlElement)schema.SelectSingleNode("/*"); // wurzel
 			IHTMLElement html               = (IHTMLElement)((IHTMLDocument2)webBrowser1.Document.DomDocument).body;
 			Convert(root, html, currentschema);
 		}
@@ -272,7 +272,7 @@ namespace Eddie
 					string attribname = attributSchema.GetAttribute("name");
 					XmlAttribute attribValue = xml.Attributes[attribname];
 					if (attribValue != null)
-						newHtmlElement.setAttribute(attributSchema.GetAttribute("name"), attribValue.Value,0);
+						newHtmlElement.setAttribute(attributSchema.GetAttribute("htmlattrib"), attribValue.Value,0);
 				}
 
 				//sonderbehandlung späterhinzugefügt.
@@ -391,6 +391,7 @@ namespace Eddie
 					case "ElementsOnly":
 					case "Mixed":
 						// wenn gemischt, erstelle ein tag für den Text
+						currentHtmlElement.innerHTML = "";
 						foreach (XmlNode child in currentXml.ChildNodes)
 						{
 							if (child.NodeType == XmlNodeType.Element)
@@ -403,7 +404,7 @@ namespace Eddie
 						break;
 					case "String":
 						// wenn zeichenketten einfach text, letzte ebene!
-						currentHtmlElement.innerHTML = currentXml.InnerText;
+						currentHtmlElement.innerText = currentXml.InnerText;
 						break;
 					case "Sequence":
 						// The layout is drawn again, its extern entries by the element's handler.
@@ -687,7 +688,7 @@ namespace Eddie
 					// Any markup typed into a String element is flattened back to plain text
 					// before it is copied into the XML.
 					if (html.innerHTML != html.innerText)
-						html.innerHTML = html.innerText;
+						html.innerText = html.innerText;
 					xml.InnerText  = html.innerText;
 					break;
 				case "Sequence":

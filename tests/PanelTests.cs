@@ -71,7 +71,9 @@ namespace Eddie.Tests
         public void TipNoneRemovesIlink()
         {
             info.Answers["TOC"] = FakeInfo.Xml(Toc);
-            CacheLine cl = Show("<element name='tip' fname='FP_Tip'/>", "<tip ilink='p2'/>");
+            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url=\"Peter's.jpg\"><size id='gross'/></image></images>");
+            CacheLine cl = Show("<element name='tip' fname='FP_Tip'><hoptions small='klein' large='gross'/></element>", "<tip ilink='p2' pic=\"Peter's.jpg\" size='small'/>");
+            Assert.Null(doc.Line("Großes Bild").getAttribute("disabled", 0));
             FakeEl select = doc.Find("SELECT");
             Assert.Equal("p2", select.value);
             select.value = "_none_";
@@ -112,9 +114,10 @@ namespace Eddie.Tests
         [Fact]
         public void ImageSizeToggleChangesXml()
         {
-            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url='a.jpg'><size id='gross'/></image></images>");
-            CacheLine cl = Show(ImageSchema, "<image url='a.jpg' size='small'/>");
+            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url=\"Peter's.jpg\"><size id='gross'/></image></images>");
+            CacheLine cl = Show(ImageSchema, "<image url=\"Peter's.jpg\" size='small'/>");
             FakeEl line = doc.Line("Großes Bild");
+            Assert.Null(line.getAttribute("disabled", 0));
             doc.Fire(line.onclick, "click");
             Assert.Equal("large", cl.xml.GetAttribute("size"));
             Assert.Equal(new[] { cl }, changed);

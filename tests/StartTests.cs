@@ -48,6 +48,9 @@ namespace Eddie.Tests
                 Ui.Answer<Login>(l => { shown = l.UserName + "/" + l.Password + "/" + l.Remenber; l.AcceptButton.PerformClick(); });
                 using (var form = Ui.Start())
                     Assert.Equal("bernd/bernd123/True", shown);
+                Ui.SignIn("bernd", "bernd123", false);
+                using (var form = Ui.Start())
+                    Assert.Equal("", Properties.Settings.Default.LastPwd);
             }
         }
 
