@@ -13,6 +13,7 @@ namespace Eddie.Tests
 
         const string Toc = "<toc><tocp id='p1'><link>Start</link><tocp id='p2'><link>Preise</link></tocp></tocp></toc>";
         const string ImageSchema = "<element name='image' fname='FP_Image'><hoptions small='klein' large='gross'/></element>";
+        const string PeterImageList = "<images><image url=\"Peter's.jpg\"><size id='gross'/></image></images>";
 
         public PanelTests()
         {
@@ -71,7 +72,7 @@ namespace Eddie.Tests
         public void TipNoneRemovesIlink()
         {
             info.Answers["TOC"] = FakeInfo.Xml(Toc);
-            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url=\"Peter's.jpg\"><size id='gross'/></image></images>");
+            info.Answers["ImageList"] = FakeInfo.Xml(PeterImageList);
             CacheLine cl = Show("<element name='tip' fname='FP_Tip'><hoptions small='klein' large='gross'/></element>", "<tip ilink='p2' pic=\"Peter's.jpg\" size='small'/>");
             Assert.Null(doc.Line("Großes Bild").getAttribute("disabled", 0));
             FakeEl select = doc.Find("SELECT");
@@ -114,7 +115,7 @@ namespace Eddie.Tests
         [Fact]
         public void ImageSizeToggleChangesXml()
         {
-            info.Answers["ImageList"] = FakeInfo.Xml("<images><image url=\"Peter's.jpg\"><size id='gross'/></image></images>");
+            info.Answers["ImageList"] = FakeInfo.Xml(PeterImageList);
             CacheLine cl = Show(ImageSchema, "<image url=\"Peter's.jpg\" size='small'/>");
             FakeEl line = doc.Line("Großes Bild");
             Assert.Null(line.getAttribute("disabled", 0));
