@@ -473,8 +473,8 @@ namespace Eddie
 			this.Opacity = 0;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "HPEditForm1";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HpEditForm1FormClosing);
-			this.Load += new System.EventHandler(this.HpEditForm1_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HpEditForm_FormClosing);
+			this.Load += new System.EventHandler(this.HpEditForm_Load);
 			this.cmsPreview.ResumeLayout(false);
 			this.toolStripMainMenu.ResumeLayout(false);
 			this.toolStripMainMenu.PerformLayout();

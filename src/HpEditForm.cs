@@ -125,7 +125,7 @@ namespace Eddie
 				if (login.ShowDialog(this) == DialogResult.OK)
 				{
                     // Credentials are saved only when the box is ticked, else the stored password is
-                    // cleared. They are written to disk in HpEditForm1FormClosing via Settings.Save.
+                    // cleared. They are written to disk in HpEditForm_FormClosing via Settings.Save.
                     if(login.Remenber)
                     {
                         Properties.Settings.Default.LastUser = login.UserName;
@@ -589,7 +589,7 @@ namespace Eddie
 			}
 		}
 
-		private void HpEditForm1FormClosing(object sender, FormClosingEventArgs e)
+		private void HpEditForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// When maximised or minimised, RestoreBounds is stored, so the next start restores a
 			// usable normal size.
@@ -616,7 +616,7 @@ namespace Eddie
 			((Panel)sender).Invalidate();
 		}
 
-		private void HpEditForm1_Load(object sender, EventArgs e)
+		private void HpEditForm_Load(object sender, EventArgs e)
 		{
             this.Size = Properties.Settings.Default.Size;
             this.WindowState = Properties.Settings.Default.MainWindowState;
