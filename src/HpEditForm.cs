@@ -250,29 +250,27 @@ namespace Eddie
 			try
 			{
 				int copyCount = 0; // Text für Progressebar
-				string Tmp = appPath + "\\" + conf.Name + "\\pics";
+				string picsDir = appPath + "\\" + conf.Name + "\\pics";
 				using (Wait wait = new Wait("Überprüfe Bildercache", this))
 				{
 					imgs = hped.GetAllImages();
 
-					if(!System.IO.Directory.Exists(Tmp))
-						System.IO.Directory.CreateDirectory(Tmp);
-
-					System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Tmp);
+					if(!System.IO.Directory.Exists(picsDir))
+						System.IO.Directory.CreateDirectory(picsDir);
 
 					foreach(XmlElement im in imgs.SelectNodes("//image"))
 					{
 						bool missing = false;
 						foreach(XmlElement si in im.SelectNodes("size[@id != 'orig']"))
 						{
-							string Tmp2 = Tmp + "\\" + si.GetAttribute("id");
-							string cacheFile = Tmp2 + "\\" + im.GetAttribute("url");
+							string sizeDir = picsDir + "\\" + si.GetAttribute("id");
+							string cacheFile = sizeDir + "\\" + im.GetAttribute("url");
 							// Cache paths come from server-supplied ids and urls. Entries that
 							// would resolve outside the pics folder are skipped.
-							if(!IsInsideFolder(Tmp, Tmp2) || !IsInsideFolder(Tmp, cacheFile))
+							if(!IsInsideFolder(picsDir, sizeDir) || !IsInsideFolder(picsDir, cacheFile))
 								continue;
-							if(!System.IO.Directory.Exists(Tmp2))
-								System.IO.Directory.CreateDirectory(Tmp2);
+							if(!System.IO.Directory.Exists(sizeDir))
+								System.IO.Directory.CreateDirectory(sizeDir);
 							
 							System.IO.FileInfo fi = new System.IO.FileInfo(cacheFile);
  
@@ -307,8 +305,8 @@ namespace Eddie
 								wait.Step(im.GetAttribute("url"));
 								foreach(XmlElement si in im.SelectNodes("size[@id!='orig']"))
 								{
-									string targetFile = Tmp + "\\" + si.GetAttribute("id") + "\\" + im.GetAttribute("url");
-									if(!IsInsideFolder(Tmp, targetFile))
+									string targetFile = picsDir + "\\" + si.GetAttribute("id") + "\\" + im.GetAttribute("url");
+									if(!IsInsideFolder(picsDir, targetFile))
 										continue;
 									Uri uri = new Uri(conf.WebBase + si.GetAttribute("id") + "/" + im.GetAttribute("url"));
 									try
