@@ -21,14 +21,14 @@ namespace Eddie
             o.style.paddingLeft = "2px";
             // The icon is inserted at the start of the paragraph, so it comes before the label
             // text set just above.
-            IHTMLImgElement img = (IHTMLImgElement)((IHTMLElement2)o).insertAdjacentElement("afterBegin", (IHTMLElement)blockBase.Doc.createElement("IMG"));
+            IHTMLImgElement img = (IHTMLImgElement)((IHTMLElement2)o).insertAdjacentElement("afterBegin", blockBase.Doc.createElement("IMG"));
             img.src = blockBase.Info.GetHtmlEditorInfoSource("IconBasePath", null) + icon + ".png";
             img.width = 16; img.height = 16;
             img.align = "center";
             ((IHTMLElement)img).style.marginRight = "3px";
 
             // "beforeEnd" places the list after the label text.
-            sel = (IHTMLSelectElement)((IHTMLElement2)o).insertAdjacentElement("beforeEnd", (IHTMLElement)blockBase.Doc.createElement("SELECT"));
+            sel = (IHTMLSelectElement)((IHTMLElement2)o).insertAdjacentElement("beforeEnd", blockBase.Doc.createElement("SELECT"));
             sel.size = 1;
             ((IHTMLElement)sel).style.cssText = " font-family: Arial, Sans-Serif; font-size: 11px; color: windowtext; border-style: solid; border-width: 1; background-color: #EEEEEE;";
             ((IHTMLElement)sel).style.width = 128;

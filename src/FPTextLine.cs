@@ -33,13 +33,13 @@ namespace Eddie
             IHTMLElement o;
             o = doc.createElement("P");
             o.innerText = getText(text);
-            IHTMLImgElement img = (IHTMLImgElement)((IHTMLElement2)o).insertAdjacentElement("afterBegin", (IHTMLElement)blockBase.Doc.createElement("IMG"));
+            IHTMLImgElement img = (IHTMLImgElement)((IHTMLElement2)o).insertAdjacentElement("afterBegin", blockBase.Doc.createElement("IMG"));
             img.src = blockBase.Info.GetHtmlEditorInfoSource("IconBasePath", null) + icon + ".png";
             img.width = 16; img.height = 16;
             img.align = "center";
             ((IHTMLElement)img).style.marginRight = "3px";
 
-            sel = (IHTMLTextAreaElement)((IHTMLElement2)o).insertAdjacentElement("beforeEnd", (IHTMLElement)blockBase.Doc.createElement("TEXTAREA"));
+            sel = (IHTMLTextAreaElement)((IHTMLElement2)o).insertAdjacentElement("beforeEnd", blockBase.Doc.createElement("TEXTAREA"));
             ((IHTMLElement)sel).style.cssText = " font-family: Arial; font-size: 11px; color: windowtext;border-color: #888888; border-style: solid; border-width: 1;";
             ((IHTMLElement)sel).style.width = 129;
             ((IHTMLElement)sel).style.marginLeft = 19;

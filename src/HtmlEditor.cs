@@ -230,7 +230,7 @@ namespace Eddie
 
 			root = xml;
 			XmlElement currentschema = (XmlElement)schema.SelectSingleNode("/*"); // wurzel
-			IHTMLElement html               = (IHTMLElement)((IHTMLDocument2)webBrowser1.Document.DomDocument).body;
+			IHTMLElement html               = ((IHTMLDocument2)webBrowser1.Document.DomDocument).body;
 			Convert(root, html, currentschema);
 		}
 
@@ -256,7 +256,7 @@ namespace Eddie
 				string tag   = elementSchema.GetAttribute("tag");
 				string cl    = elementSchema.GetAttribute("class");
 				string mode = elementSchema.GetAttribute("mode");
-				IHTMLElement newHtmlElement = (IHTMLElement)((IHTMLDocument2)webBrowser1.Document.DomDocument).createElement(tag);
+				IHTMLElement newHtmlElement = ((IHTMLDocument2)webBrowser1.Document.DomDocument).createElement(tag);
 				
 				// Every generated element gets a PED id; Callback and CheckHtml find its cache
 				// line by this id.
@@ -446,7 +446,7 @@ namespace Eddie
 						((IHTMLElement2)html).insertAdjacentElement("beforeEnd",el);
 					return;
 				default:
-					IHTMLElement newHtml = (IHTMLElement)((IHTMLDocument2)webBrowser1.Document.DomDocument).createElement(xmlSchema.LocalName);
+					IHTMLElement newHtml = ((IHTMLDocument2)webBrowser1.Document.DomDocument).createElement(xmlSchema.LocalName);
 					// Layout copied from the schema is marked unselectable so the caret stays
 					// inside the data elements.
 					newHtml.setAttribute("unselectable", "on",0);
@@ -632,7 +632,7 @@ namespace Eddie
 			// The root schema is found by the root element's name anywhere in the schema, and its
 			// HTML by tag and first class match under body.
 			XmlElement currentSchema     = (XmlElement)schema.SelectSingleNode("//element[@name='"+root.LocalName+"']");
-			IHTMLElement html            = GetElement((IHTMLElement)((IHTMLDocument2)webBrowser1.Document.DomDocument).body,
+			IHTMLElement html            = GetElement(((IHTMLDocument2)webBrowser1.Document.DomDocument).body,
 				currentSchema.GetAttribute("tag"), currentSchema.GetAttribute("class")); // body muss ja läuft ja schon seit dem laden
 
 			// setze alle elemente der auf unangetastet im Cache.
@@ -737,7 +737,7 @@ namespace Eddie
 								if (standardReturn == null)
 									standardReturn = (XmlElement)currentSchema.SelectSingleNode("element");
 								string str = (string)child.nodeValue;
-								IHTMLElement standardNode = (IHTMLElement)((IHTMLDocument2)((IHTMLDOMNode2)child).ownerDocument).createElement(standardReturn.GetAttribute("tag"));
+								IHTMLElement standardNode = ((IHTMLDocument2)((IHTMLDOMNode2)child).ownerDocument).createElement(standardReturn.GetAttribute("tag"));
 								standardNode.innerHTML = str;
 								if (standardReturn.GetAttribute("class") != "none")
 									standardNode.className = standardReturn.GetAttribute("class");
@@ -794,7 +794,7 @@ namespace Eddie
 								else
 								{
 									string z = currentHtmlElement.innerHTML;
-									IHTMLElement replElement = (IHTMLElement)((IHTMLDocument2)currentHtmlElement.document).createElement(currentSchemaChild.GetAttribute("tag"));
+									IHTMLElement replElement = ((IHTMLDocument2)currentHtmlElement.document).createElement(currentSchemaChild.GetAttribute("tag"));
 									replElement.innerHTML = z;
 									((IHTMLDOMNode)currentHtmlElement).replaceNode((IHTMLDOMNode)replElement);
 									currentHtmlElement = replElement;
@@ -814,7 +814,7 @@ namespace Eddie
 									if (currentSchemaChild == null)
 										currentSchemaChild = (XmlElement)currentSchema.SelectSingleNode("element");
 									string str = (string)child.nodeValue;
-									IHTMLElement standardNode = (IHTMLElement)((IHTMLDocument2)((IHTMLDOMNode2)child).ownerDocument).createElement(currentSchemaChild.GetAttribute("tag"));
+									IHTMLElement standardNode = ((IHTMLDocument2)((IHTMLDOMNode2)child).ownerDocument).createElement(currentSchemaChild.GetAttribute("tag"));
 									standardNode.innerHTML = str;
 									if (currentSchemaChild.GetAttribute("class") != "none")
 										standardNode.className = currentSchemaChild.GetAttribute("class");
