@@ -19,7 +19,7 @@ namespace Eddie
         protected override void OnBeforeInsertBlock()
         {
             imgs = (XmlElement)Info.GetHtmlEditorInfoSource("ImageList", null);
-            FPBtnLine Line1 = new FPBtnLine(this, "Bild Auswählen", "insertpicture", Line1_Clicked);
+            new FPBtnLine(this, "Bild Auswählen", "insertpicture", ChoosePic_Clicked);
             // The size toggle is offered only when the schema's hoptions element has no fixedsize
             // attribute.
             XmlAttribute fixedsize = (XmlAttribute)cl.schema.SelectSingleNode("hoptions/@fixedsize");
@@ -58,7 +58,7 @@ namespace Eddie
 
             new FPTextLine(this, "BildInfo (ToolTip)", "note", "InfoBackground", "alt");
         }
-        private void Line1_Clicked(Object sender, EventArgs e)
+        private void ChoosePic_Clicked(Object sender, EventArgs e)
         {
             // A null answer from AskForPic leaves the URL and the block untouched.
             string url = (string)Info.GetHtmlEditorInfoSource("AskForPic", cl.xml.GetAttribute("url"));
@@ -86,8 +86,8 @@ namespace Eddie
         public override bool AfterObjectCreated(XmlElement xml, XmlElement s, IHtmlEditorInfoSource info)
         {
             // A new block asks for a picture with no preset URL and always reports success.
-            string nu = (string)info.GetHtmlEditorInfoSource("AskForPic", "");
-            xml.SetAttribute("url", nu);
+            string url = (string)info.GetHtmlEditorInfoSource("AskForPic", "");
+            xml.SetAttribute("url", url);
             return true;
         }
         private void SizeChange_Clicked(Object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace Eddie
             if (cl.xml.GetAttribute("pic") != "")
             {
                 imgs = (XmlElement)Info.GetHtmlEditorInfoSource("ImageList", null);
-                FPBtnLine Line1 = new FPBtnLine(this, "Bild Ändern", "insertpicture", Line1_Clicked);
+                new FPBtnLine(this, "Bild Ändern", "insertpicture", ChoosePic_Clicked);
                 // ".//" searches the whole schema subtree for hoptions, while the image panel
                 // looks only at direct children.
                 XmlAttribute fixedsize = (XmlAttribute)cl.schema.SelectSingleNode(".//hoptions/@fixedsize");
@@ -58,12 +58,12 @@ namespace Eddie
                     }
                 }
 
-                FPBtnLine Del = new FPBtnLine(this, "Bild Löschen", "deletepicture", DelPic_Clicked);
+                new FPBtnLine(this, "Bild Löschen", "deletepicture", DelPic_Clicked);
                 new FPTextLine(this, "BildInfo (ToolTip)", "note", "InfoBackground", "alt");
             }
             else
             {
-                FPBtnLine Line1 = new FPBtnLine(this, "Bild Einfügen", "insertpicture", Line1_Clicked);
+                new FPBtnLine(this, "Bild Einfügen", "insertpicture", ChoosePic_Clicked);
             }
             // The label is empty because the list itself is the line's content.
             pagechooser = new FPSelectLine(this, "", "insertlink", LinkChanged);
@@ -83,7 +83,7 @@ namespace Eddie
             }
 
         }
-        private void Line1_Clicked(Object sender, EventArgs e)
+        private void ChoosePic_Clicked(Object sender, EventArgs e)
         {
             string url = (string)Info.GetHtmlEditorInfoSource("AskForPic", cl.xml.GetAttribute("pic"));
             if (null != url)

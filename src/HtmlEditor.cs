@@ -260,8 +260,7 @@ namespace Eddie
 				
 				// Every generated element gets a PED id; Callback and CheckHtml find its cache
 				// line by this id.
-				string PEDid = this.cache.getNewId("PED");
-				newHtmlElement.id = PEDid;
+				newHtmlElement.id = this.cache.getNewId("PED");
 
                 // The class value "none" means the element gets no class attribute.
                 if (cl != "none")
@@ -793,9 +792,8 @@ namespace Eddie
 								}
 								else
 								{
-									string z = currentHtmlElement.innerHTML;
 									IHTMLElement replElement = ((IHTMLDocument2)currentHtmlElement.document).createElement(currentSchemaChild.GetAttribute("tag"));
-									replElement.innerHTML = z;
+									replElement.innerHTML = currentHtmlElement.innerHTML;
 									((IHTMLDOMNode)currentHtmlElement).replaceNode((IHTMLDOMNode)replElement);
 									currentHtmlElement = replElement;
 								}
@@ -893,8 +891,7 @@ namespace Eddie
 								}
 
 								// als neu angelegte arbeiten:
-								string newPEDid = this.cache.getNewId("PED");
-								currentHtmlElement.id = newPEDid;
+								currentHtmlElement.id = this.cache.getNewId("PED");
 
 								CacheLine scl = new CacheLine(newXmlNode, currentSchemaChild, currentHtmlElement);
 								// A placeholder text that never equals real outer HTML, so the
