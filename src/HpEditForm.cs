@@ -48,7 +48,7 @@ namespace Eddie
 
             // Only certificates with no policy errors are accepted. This applies process-wide to
             // every HTTPS call, including the update check and the web service.
-            ServicePointManager.ServerCertificateValidationCallback = delegate (Object ck, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+            ServicePointManager.ServerCertificateValidationCallback = delegate (Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
             {
                 return sslPolicyErrors == SslPolicyErrors.None;
             };
